@@ -1,0 +1,18 @@
+/*
+ * A handler that checks purchase SKUs, processes completed purchases and supplies the Android
+ * public key.
+ */
+namespace GoogleMobileAds.Api
+{
+    public interface IDefaultInAppPurchaseProcessor
+    {
+        void ProcessCompletedInAppPurchase(IInAppPurchaseResult result);
+
+        bool IsValidPurchase(string sku);
+
+        string AndroidPublicKey
+        {
+            get;
+        }
+    }
+}
