@@ -1100,7 +1100,7 @@ public class PlayArea : MonoBehaviour {
         int lvl = PlayerPrefs.GetInt("unlockLevel");
         if (lvl >= 21)
         {
-            PlayerPrefs.SetInt("ParkingPlace", 11);
+            PlayerPrefs.SetInt("ParkingPlace", 21);
             Levels();
         }
     }
@@ -1110,7 +1110,7 @@ public class PlayArea : MonoBehaviour {
         int lvl = PlayerPrefs.GetInt("unlockLevel");
         if (lvl >= 22)
         {
-            PlayerPrefs.SetInt("ParkingPlace", 12);
+            PlayerPrefs.SetInt("ParkingPlace", 22);
             Levels();
         }
     }
@@ -1121,7 +1121,7 @@ public class PlayArea : MonoBehaviour {
         int lvl = PlayerPrefs.GetInt("unlockLevel");
         if (lvl >= 23)
         {
-            PlayerPrefs.SetInt("ParkingPlace", 13);
+            PlayerPrefs.SetInt("ParkingPlace", 23);
             Levels();
         }
     }
@@ -1131,7 +1131,7 @@ public class PlayArea : MonoBehaviour {
         int lvl = PlayerPrefs.GetInt("unlockLevel");
         if (lvl >= 24)
         {
-            PlayerPrefs.SetInt("ParkingPlace", 14);
+            PlayerPrefs.SetInt("ParkingPlace", 24);
             Levels();
         }
     }
@@ -1141,7 +1141,7 @@ public class PlayArea : MonoBehaviour {
         int lvl = PlayerPrefs.GetInt("unlockLevel");
         if (lvl >= 25)
         {
-            PlayerPrefs.SetInt("ParkingPlace", 15);
+            PlayerPrefs.SetInt("ParkingPlace", 25);
             Levels();
         }
     }
@@ -1151,7 +1151,7 @@ public class PlayArea : MonoBehaviour {
         int lvl = PlayerPrefs.GetInt("unlockLevel");
         if (lvl >= 26)
         {
-            PlayerPrefs.SetInt("ParkingPlace", 16);
+            PlayerPrefs.SetInt("ParkingPlace", 26);
             Levels();
         }
     }
@@ -1161,7 +1161,7 @@ public class PlayArea : MonoBehaviour {
         int lvl = PlayerPrefs.GetInt("unlockLevel");
         if (lvl >= 27)
         {
-            PlayerPrefs.SetInt("ParkingPlace", 17);
+            PlayerPrefs.SetInt("ParkingPlace", 27);
             Levels();
         }
     }
@@ -1171,7 +1171,7 @@ public class PlayArea : MonoBehaviour {
         int lvl = PlayerPrefs.GetInt("unlockLevel");
         if (lvl >= 28)
         {
-            PlayerPrefs.SetInt("ParkingPlace", 18);
+            PlayerPrefs.SetInt("ParkingPlace", 28);
             Levels();
         }
     }
@@ -1181,7 +1181,7 @@ public class PlayArea : MonoBehaviour {
         int lvl = PlayerPrefs.GetInt("unlockLevel");
         if (lvl >= 29)
         {
-            PlayerPrefs.SetInt("ParkingPlace", 19);
+            PlayerPrefs.SetInt("ParkingPlace", 29);
             Levels();
         }
     }
@@ -1191,7 +1191,7 @@ public class PlayArea : MonoBehaviour {
         int lvl = PlayerPrefs.GetInt("unlockLevel");
         if (lvl >= 30)
         {
-            PlayerPrefs.SetInt("ParkingPlace", 20);
+            PlayerPrefs.SetInt("ParkingPlace", 30);
             Levels();
         }
     }

@@ -30,6 +30,25 @@ public abstract class World
         return GameObject.Find(name).GetComponent<T>();
     }
 
+    protected static PlayArea Play { get { return Find<PlayArea>("MainCamera"); } }
+
+    protected static GameObject Bus { get { return Find<CarCamera>("MainCamera").UserBus[Pref("UserBus")]; } }
+
+    /// <summary>From the menu through the bus shop and the loading bar to the level screen.</summary>
+    protected static void ToLevelScreen() { Do("click Play", "wait 0.1", "click Lestgo", "wait 10.2"); }
+
+    /// <summary>Plays a level as a player who has seen every instruction.</summary>
+    protected static void StartLevel(int level)
+    {
+        for (int i = 0; i <= 5; i++)
+        {
+            PlayerPrefs.SetInt("I" + i, 123);
+        }
+        ToLevelScreen();
+        PlayerPrefs.SetInt("unlockLevel", level);
+        Do("click Level" + level);
+    }
+
     protected static int Pref(string key) { return PlayerPrefs.GetInt(key); }
 
     protected static BGSound Sound { get { return Find<BGSound>("forSound"); } }
