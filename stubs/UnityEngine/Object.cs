@@ -157,14 +157,6 @@ namespace UnityEngine
 
         public T GetComponentInChildren<T>() where T : Component { return transform.GetComponentInChildren<T>(); }
 
-        public void SendMessage(string methodName)
-        {
-            foreach (Component c in components.ToList())
-            {
-                Engine.Send(c, methodName);
-            }
-        }
-
         public static GameObject Find(string name)
         {
             return Engine.objects.FirstOrDefault(o => o.activeInHierarchy && o.name == name);
