@@ -88,17 +88,17 @@ public static class Scenes
         Canvas menu = Panel("Menu");
         Splash splash = menu.gameObject.AddComponent<Splash>();
         splash.SettingT = Textures("setting_closed", "setting_open");
-        splash.SettingImg = Image("Setting", menu.transform, "setting_closed");
+        splash.SettingImg = Image("SettingImg", menu.transform, "setting_closed");
         splash.SettingImg.texture = splash.SettingT[0];
         splash.SettingAnim = splash.SettingImg.gameObject.AddComponent<Animation>();
-        splash.Sound = Panel("SoundPanel");
+        splash.Sound = Panel("Sound");
         splash.music_mid = Image("music_mid", splash.Sound.transform);
         splash.music_on = Image("music_on", splash.Sound.transform);
         splash.music_off = Image("music_off", splash.Sound.transform);
         splash.sound_mid = Image("sound_mid", splash.Sound.transform);
         splash.sound_on = Image("sound_on", splash.Sound.transform);
         splash.sound_off = Image("sound_off", splash.Sound.transform);
-        splash.Controller = Panel("ControllerPanel");
+        splash.Controller = Panel("Controller");
         splash.Controllers = new[] { "Steering", "Tilt", "Buttons", "Joystick" }
             .Select(n => Image(n, splash.Controller.transform)).ToArray();
     }
@@ -145,17 +145,17 @@ public static class Scenes
         play.Acceleration = Image("Acceleration", hud.transform);
         play.Brake = Image("Brake", hud.transform);
         play.HornT = Textures("horn", "horn_pressed");
-        play.HornImg = Image("Horn", hud.transform, "horn");
+        play.HornImg = Image("HornImg", hud.transform, "horn");
         play.HornImg.texture = play.HornT[0];
         play.GearKnob = Image("GearKnob", hud.transform);
         play.LeftLightT = Textures("left_light_off", "left_light_on");
-        play.LeftLightImg = Image("LeftLight", hud.transform);
+        play.LeftLightImg = Image("LeftLightImg", hud.transform);
         play.LeftLightImg.texture = play.LeftLightT[0];
         play.RightLightT = Textures("right_light_off", "right_light_on");
-        play.RightLightImg = Image("RightLight", hud.transform);
+        play.RightLightImg = Image("RightLightImg", hud.transform);
         play.RightLightImg.texture = play.RightLightT[0];
         play.DoorT = Textures("door_open", "door_close");
-        play.DoorImg = Image("Door", hud.transform);
+        play.DoorImg = Image("DoorImg", hud.transform);
         play.DoorImg.texture = play.DoorT[0];
         foreach (string tag in new[] { "DollarUI", "DollarUI_1", "SmilyUI", "SmilyUI_1" })
         {
@@ -169,7 +169,7 @@ public static class Scenes
 
         Canvas levels = Panel("SelectLevel");
         play.SelectLevel = levels;
-        play.Panel = Add<Animation>("LevelPanel", levels.transform);
+        play.Panel = Add<Animation>("Panel", levels.transform);
         play.Left = Add<Button>("Left", levels.transform);
         play.Right = Add<Button>("Right", levels.transform);
         play.StarSetImg = Textures("stars0", "stars1", "stars2", "stars3");

@@ -83,7 +83,7 @@ public class LevelPlayTests : World
         Do("click DoorClick");
         Assert.Null(GameObject.Find("TakePassenger"));
         Assert.True(GameObject.Find("CheckPoint").activeSelf);
-        Assert.Equal("Door_Close", Bus.GetComponentInChildren<Animation>().playing);
+        Assert.True(Bus.GetComponentInChildren<Animation>().IsPlaying("Door_Close"));
     }
 
     [Fact]

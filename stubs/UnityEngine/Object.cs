@@ -130,7 +130,6 @@ namespace UnityEngine
         }
 
         public Transform transform { get; }
-        public GameObject gameObject { get { return this; } }
         public bool activeSelf { get { return active; } }
         public bool activeInHierarchy
         {
@@ -224,7 +223,7 @@ namespace UnityEngine
 
         public void InvokeRepeating(string methodName, float time, float repeatRate)
         {
-            Engine.repeats.Add(new Engine.Repeat { owner = this, method = methodName, next = Time.time + time, rate = repeatRate });
+            Engine.repeats.Add(new Engine.Repeat { owner = this, method = methodName, next = Time.now + time, rate = repeatRate });
         }
     }
 

@@ -21,7 +21,7 @@ namespace UnityEngine
     {
         public static float timeScale = 1;
         public static float deltaTime { get; internal set; }
-        public static float time { get; internal set; }
+        internal static double now;
     }
 
     public static class Random
@@ -67,9 +67,7 @@ namespace UnityEngine
         public static Object Load(string path) { return Engine.prefabs.TryGetValue(path, out GameObject p) ? p : null; }
     }
 
-    public class YieldInstruction { }
-
-    public class WaitForSeconds : YieldInstruction
+    public class WaitForSeconds
     {
         internal readonly float seconds;
         public WaitForSeconds(float seconds) { this.seconds = seconds; }
@@ -136,7 +134,7 @@ namespace UnityEngine
     public class Animation : Behaviour
     {
         Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
-        public string playing;
+        string playing;
 
         public AnimationState this[string name]
         {
