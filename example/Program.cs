@@ -113,7 +113,7 @@ public static class Program
             }
             catch (Exception e)
             {
-                Console.WriteLine("error: " + e);
+                Console.WriteLine("error: " + e.GetType().Name + ": " + e.Message);
             }
         }
     }
