@@ -45,10 +45,10 @@ public static class Scenes
         return Make(name, parent, tag).AddComponent<T>();
     }
 
-    static RawImage Image(string name, Transform parent, string texture = null)
+    static RawImage Image(string name, Transform parent, Texture texture = null)
     {
         var image = Add<RawImage>(name, parent);
-        image.texture = new Texture(texture ?? name);
+        image.texture = texture ?? new Texture(name);
         return image;
     }
 
@@ -88,8 +88,7 @@ public static class Scenes
         Canvas menu = Panel("Menu");
         Splash splash = menu.gameObject.AddComponent<Splash>();
         splash.SettingT = Textures("setting_closed", "setting_open");
-        splash.SettingImg = Image("SettingImg", menu.transform, "setting_closed");
-        splash.SettingImg.texture = splash.SettingT[0];
+        splash.SettingImg = Image("SettingImg", menu.transform, splash.SettingT[0]);
         splash.SettingAnim = splash.SettingImg.gameObject.AddComponent<Animation>();
         splash.Sound = Panel("Sound");
         splash.music_mid = Image("music_mid", splash.Sound.transform);
@@ -145,18 +144,14 @@ public static class Scenes
         play.Acceleration = Image("Acceleration", hud.transform);
         play.Brake = Image("Brake", hud.transform);
         play.HornT = Textures("horn", "horn_pressed");
-        play.HornImg = Image("HornImg", hud.transform, "horn");
-        play.HornImg.texture = play.HornT[0];
+        play.HornImg = Image("HornImg", hud.transform, play.HornT[0]);
         play.GearKnob = Image("GearKnob", hud.transform);
         play.LeftLightT = Textures("left_light_off", "left_light_on");
-        play.LeftLightImg = Image("LeftLightImg", hud.transform);
-        play.LeftLightImg.texture = play.LeftLightT[0];
+        play.LeftLightImg = Image("LeftLightImg", hud.transform, play.LeftLightT[0]);
         play.RightLightT = Textures("right_light_off", "right_light_on");
-        play.RightLightImg = Image("RightLightImg", hud.transform);
-        play.RightLightImg.texture = play.RightLightT[0];
+        play.RightLightImg = Image("RightLightImg", hud.transform, play.RightLightT[0]);
         play.DoorT = Textures("door_open", "door_close");
-        play.DoorImg = Image("DoorImg", hud.transform);
-        play.DoorImg.texture = play.DoorT[0];
+        play.DoorImg = Image("DoorImg", hud.transform, play.DoorT[0]);
         foreach (string tag in new[] { "DollarUI", "DollarUI_1", "SmilyUI", "SmilyUI_1" })
         {
             Add<Animation>(tag, hud.transform, tag);
@@ -179,8 +174,8 @@ public static class Scenes
         for (int i = 0; i < LevelCount; i++)
         {
             Transform button = Make("Level" + (i + 1) + "Button", play.Panel.transform).transform;
-            play.LockImg[i] = Image("Lock" + (i + 1), button, "lock");
-            play.StarImg[i] = Image("Stars" + (i + 1), button, "stars0");
+            play.LockImg[i] = Image("Lock" + (i + 1), button, new Texture("lock"));
+            play.StarImg[i] = Image("Stars" + (i + 1), button, play.StarSetImg[0]);
             play.Reward[i] = Label("Reward" + (i + 1), button, "0");
         }
 
@@ -190,7 +185,7 @@ public static class Scenes
         Add<Animation>("CompletedPopup", play.LevelCompleted.transform);
         over.Reward = Label("CompletedReward", play.LevelCompleted.transform, "0");
         over.starsT = Textures("star1", "star2", "star3");
-        over.stars = Image("CompletedStars", play.LevelCompleted.transform, "star0");
+        over.stars = Image("CompletedStars", play.LevelCompleted.transform, new Texture("star0"));
         play.Pause = Panel("Pause");
         play.InstructionAlert = Panel("InstructionAlert");
         string[] instructions =
