@@ -1,7 +1,8 @@
 /*
  * The host program: starts the game in Splash, then reads typed commands, one a line, and turns
  * them into what the engine and a player's touches would do:
- *   click METHOD   calls that public method on the active script that has it, as its button would
+ *   click METHOD   calls that public method on the active script that has it, as its button would,
+ *                  unless the button wired to it is not interactable or its image is hidden
  *   wait SECONDS   runs the frames of that many seconds
  *   drive NAME     moves the chosen bus onto the active object of that name or tag, then stops it
  *   show           prints the scene, the enabled canvases and images, every text and the PlayerPrefs
@@ -34,7 +35,7 @@ public static class Game
         string said;
         switch (words.Length == 2 ? words[0] : line.Trim())
         {
-            case "click": said = Click(words[1]) ? "" : "no active script has " + words[1] + "\n"; break;
+            case "click": said = Click(words[1]); break;
             case "wait": Engine.Run(float.Parse(words[1], System.Globalization.CultureInfo.InvariantCulture), Step); said = ""; break;
             case "drive": said = Drive(words[1]) ? "" : "nothing active is named or tagged " + words[1] + "\n"; break;
             case "show": said = Show(); break;
@@ -44,17 +45,27 @@ public static class Game
         return Engine.Scene != scene ? said + "[scene] " + Engine.Scene + "\n" : said;
     }
 
-    public static bool Click(string method)
+    public static string Click(string method)
     {
         MonoBehaviour script = Engine.ActiveObjects.Where(o => o.transform.parent == null)
             .SelectMany(o => o.transform.GetComponentsInChildren<MonoBehaviour>())
             .FirstOrDefault(b => b.enabled && b.GetType().GetMethod(method, BindingFlags.Public | BindingFlags.Instance, Type.EmptyTypes) != null);
         if (script == null)
         {
-            return false;
+            return "no active script has " + method + "\n";
+        }
+        Scenes.OnClick button = Engine.ActiveObjects.Select(o => o.GetComponent<Scenes.OnClick>())
+            .FirstOrDefault(c => c != null && c.target == script && c.method == method);
+        if (button != null && button.GetComponent<Button>()?.interactable == false)
+        {
+            return button.name + " is not interactable: " + method + " is not called\n";
+        }
+        if (button != null && button.GetComponent<Graphic>()?.enabled == false)
+        {
+            return button.name + " is hidden: " + method + " is not called\n";
         }
         Engine.Send(script, method);
-        return true;
+        return "";
     }
 
     /// <summary>Moves the chosen bus for a frame onto the target, then stops it there for a frame.</summary>

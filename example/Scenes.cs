@@ -66,6 +66,21 @@ public static class Scenes
         return canvas;
     }
 
+    /// <summary>Wires the button's onClick, as the inspector does, to that method of the script.</summary>
+    static void Wire(Behaviour button, MonoBehaviour target, string method)
+    {
+        OnClick wired = button.gameObject.AddComponent<OnClick>();
+        wired.target = target;
+        wired.method = method;
+    }
+
+    /// <summary>A button's onClick: the method of the script that a press calls.</summary>
+    public class OnClick : Component
+    {
+        public MonoBehaviour target;
+        public string method;
+    }
+
     static Texture[] Textures(params string[] names)
     {
         return System.Array.ConvertAll(names, n => new Texture(n));
@@ -109,6 +124,7 @@ public static class Scenes
         shop.car = new[] { Make("Bus1"), Make("Bus2"), Make("Bus3") };
         shop.TotalReward = Label("TotalReward", ui.transform);
         shop.FreeCoin = Add<Button>("FreeCoin", ui.transform);
+        Wire(shop.FreeCoin, shop, "FreeCoinClick");
         shop.LockAlert = Panel("LockAlert");
         shop.BuyMoney = Label("BuyMoney", shop.LockAlert.transform);
         shop.BuyMoneyforBus = new[] { 250, 500 };
@@ -152,6 +168,7 @@ public static class Scenes
         play.RightLightImg = Image("RightLightImg", hud.transform, play.RightLightT[0]);
         play.DoorT = Textures("door_open", "door_close");
         play.DoorImg = Image("DoorImg", hud.transform, play.DoorT[0]);
+        Wire(play.DoorImg, play, "DoorClick");
         foreach (string tag in new[] { "DollarUI", "DollarUI_1", "SmilyUI", "SmilyUI_1" })
         {
             Add<Animation>(tag, hud.transform, tag);
@@ -167,6 +184,8 @@ public static class Scenes
         play.Panel = Add<Animation>("Panel", levels.transform);
         play.Left = Add<Button>("Left", levels.transform);
         play.Right = Add<Button>("Right", levels.transform);
+        Wire(play.Left, play, "Previous");
+        Wire(play.Right, play, "Next");
         play.StarSetImg = Textures("stars0", "stars1", "stars2", "stars3");
         play.LockImg = new RawImage[LevelCount];
         play.StarImg = new RawImage[LevelCount];

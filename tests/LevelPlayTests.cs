@@ -69,6 +69,8 @@ public class LevelPlayTests : World
     public void PassengersGetOnPayingAndTheDoorMovesOnOnceAllAreIn()
     {
         StartLevel(1);
+        Assert.Equal("DoorImg is hidden: DoorClick is not called\n", Game.Execute("click DoorClick"));
+        Assert.True(Play.Acceleration.enabled);
         Do("drive TakePassenger");
         Assert.True(Play.DoorImg.enabled && Play.Take);
         int waiting = GameObject.FindGameObjectsWithTag("Pass_Char").Length;

@@ -44,6 +44,7 @@ public class LevelScreenTests : World
     public void NextAndPreviousPageThePanel()
     {
         ToLevelScreen();
+        Assert.Equal("Left is not interactable: Previous is not called\n", Game.Execute("click Previous"));
         Do("click Next");
         Assert.True(Play.Panel.IsPlaying("Panel_Left"));
         Assert.True(Play.Left.interactable);

@@ -62,18 +62,18 @@ public class ShopTests : World
     }
 
     [Fact]
-    public void FreeCoinsComeOnceFromTheRewardedVideo()
+    public void FreeCoinsComeOncePerFiveSecondsFromTheRewardedVideo()
     {
         Do("click FreeCoinClick");
         Assert.Equal("rewarded video shown", LastAd);
         Assert.Equal((300, 0), (Pref("TotalRewards"), Pref("FreeCoin")));
-        Assert.False(Shop.FreeCoin.interactable);
         Find<GoogleMobileAdsDemoScript>("Add").Show_R();
         Assert.Equal(300, Pref("TotalRewards"));
         Do("wait 4.9");
-        Assert.False(Shop.FreeCoin.interactable);
-        Do("wait 0.2");
-        Assert.True(Shop.FreeCoin.interactable);
+        Assert.Equal("FreeCoin is not interactable: FreeCoinClick is not called\n", Game.Execute("click FreeCoinClick"));
+        Assert.Equal(300, Pref("TotalRewards"));
+        Do("wait 0.2", "click FreeCoinClick");
+        Assert.Equal(400, Pref("TotalRewards"));
     }
 
     [Fact]

@@ -22,6 +22,7 @@ public abstract class World
             string said = Game.Execute(line);
             Assert.DoesNotContain("no active", said);
             Assert.DoesNotContain("nothing active", said);
+            Assert.DoesNotContain("not called", said);
         }
     }
 
