@@ -127,7 +127,7 @@ public class CarDriver : MonoBehaviour
                 ContactPoint contact = other.contacts[0];
                 Vector3 position = contact.point;
                 Instantiate(Resources.Load("Collide"), position, Quaternion.identity);
-                if (total <= 0)
+                if (total + dollars <= 0)
                 {
                     GameObject FindMe = GameObject.Find("MainCamera");
                     PlayArea pa = FindMe.GetComponent<PlayArea>();
@@ -170,7 +170,7 @@ public class CarDriver : MonoBehaviour
                 ContactPoint contact = other.contacts[0];
                 Vector3 position = contact.point;
                 Instantiate(Resources.Load("Collide"), position, Quaternion.identity);
-                if (total <= 0)
+                if (total + dollars <= 0)
                 {
                     GameObject FindMe = GameObject.Find("MainCamera");
                     PlayArea pa = FindMe.GetComponent<PlayArea>();
@@ -238,7 +238,7 @@ public class CarDriver : MonoBehaviour
             PlayerPrefs.SetInt("SadAnim", 6);
             Instantiate(Resources.Load("Sad"), foo1.transform.position, Quaternion.identity);
         }
-        StopCoroutine("DamageTime");
+        yield break;
     }
     void OnTriggerEnter(Collider other)
     {

@@ -300,7 +300,7 @@ public class PlayArea : MonoBehaviour {
             LevelPoints[IndexOfCheckPoints].gameObject.SetActive(true);
             if (LevelPoints[IndexOfCheckPoints].gameObject.name == "TakePassenger")
             {
-                int passNo = UnityEngine.Random.Range(1, 5);
+                int passNo = UnityEngine.Random.Range(1, 6);
                 if (passNo == 1)
                 {
                     GameObject Point3 = GameObject.FindGameObjectWithTag("CharPoint3");
@@ -548,7 +548,7 @@ public class PlayArea : MonoBehaviour {
     }
     IEnumerator DropPassenger(GameObject foo)
     {
-        int select = UnityEngine.Random.Range(1, 5);
+        int select = UnityEngine.Random.Range(1, 6);
         if (select == 1)
         {
             GameObject Passenger1 = (GameObject)Instantiate(Resources.Load("Male_1"),

@@ -103,7 +103,7 @@ public class LevelPlayTests : World
         Assert.NotNull(GameObject.FindGameObjectWithTag("Pass_Char"));
         Do("wait 8");
         int off = Pref("DollarReward") / 10;
-        Assert.InRange(off, 1, 4);
+        Assert.InRange(off, 1, 5);
         Assert.Empty(GameObject.FindGameObjectsWithTag("Pass_Char"));
         Assert.True(new[] { "1P", "2P", "3P" }.Count(t => GameObject.FindGameObjectWithTag(t) != null) < 3);
     }
@@ -127,11 +127,14 @@ public class LevelPlayTests : World
     }
 
     [Fact]
-    public void ACrashWithAnEmptyBankOrWaterFailsTheLevel()
+    public void ACrashThatEmptiesTheShownCoinsOrWaterFailsTheLevel()
     {
         StartLevel(1);
         PlayerPrefs.SetInt("TotalRewards", 0);
+        PlayerPrefs.SetInt("DollarReward", 10);
         Do("drive Damage");
+        Assert.False(Play.LevelFailed.enabled);
+        Do("drive AI_Car");
         Assert.True(Play.LevelFailed.enabled);
         Assert.Equal("interstitial shown", LastAd);
         Do("click RestartClick", "wait 0.02");
