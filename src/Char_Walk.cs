@@ -80,9 +80,9 @@ public class Char_Walk : MonoBehaviour
                 GameObject happyui1 = GameObject.FindGameObjectWithTag("SmilyUI_1");
                 happyui1.GetComponent<Animation>().Play();
 
-				GameObject SobjOne7 = GameObject.Find("forSound");
-				BGSound BGSOne7 = SobjOne7.GetComponent<BGSound>();
-				BGSOne7.Coin.Play();
+				GameObject soundObject = GameObject.Find("forSound");
+				BGSound sound = soundObject.GetComponent<BGSound>();
+				sound.Coin.Play();
 
                 Destroy(this.gameObject);
             }

@@ -29,11 +29,11 @@ public class ChooseBus : MonoBehaviour
 
     void BTSound()
     {
-		int ace = PlayerPrefs.GetInt("sound1");
-		if (ace == 0) {
-			GameObject Sobj = GameObject.Find ("forSound");
-			BGSound BGwe = Sobj.GetComponent<BGSound> ();
-			BGwe.BTEffect ();
+		int musicOff = PlayerPrefs.GetInt("sound1");
+		if (musicOff == 0) {
+			GameObject soundObject = GameObject.Find ("forSound");
+			BGSound sound = soundObject.GetComponent<BGSound> ();
+			sound.BTEffect ();
 		}
     }
     public void next()

@@ -69,9 +69,9 @@ public class PlayArea : MonoBehaviour {
         {
             Levels();
 
-            GameObject gerr = GameObject.Find("Add");
-            GoogleMobileAdsDemoScript AddScript1 = gerr.GetComponent<GoogleMobileAdsDemoScript>();
-            AddScript1.HideBannerAds();
+            GameObject addObject = GameObject.Find("Add");
+            GoogleMobileAdsDemoScript addScript = addObject.GetComponent<GoogleMobileAdsDemoScript>();
+            addScript.HideBannerAds();
         }
 
         VolumeONOFF();
@@ -244,9 +244,9 @@ public class PlayArea : MonoBehaviour {
             PlayerPrefs.SetInt("I5", 123);
         }
 
-        GameObject gerr = GameObject.Find("Add");
-        GoogleMobileAdsDemoScript AddScript1 = gerr.GetComponent<GoogleMobileAdsDemoScript>();
-        AddScript1.HideBannerAds();
+        GameObject addObject = GameObject.Find("Add");
+        GoogleMobileAdsDemoScript addScript = addObject.GetComponent<GoogleMobileAdsDemoScript>();
+        addScript.HideBannerAds();
         GetComponent<GameOver>().StartMethod();
     }
     void LocateTruck()
@@ -375,9 +375,9 @@ public class PlayArea : MonoBehaviour {
                 LevelFailed.enabled = true;
                 LevelFailed.GetComponentInChildren<Animation>().Play();
 
-                GameObject gerr = GameObject.Find("Add");
-                GoogleMobileAdsDemoScript AddScript1 = gerr.GetComponent<GoogleMobileAdsDemoScript>();
-                AddScript1.Show_I();
+                GameObject addObject = GameObject.Find("Add");
+                GoogleMobileAdsDemoScript addScript = addObject.GetComponent<GoogleMobileAdsDemoScript>();
+                addScript.Show_I();
                 GameObject foo = GameObject.Find("forSound");
                 BGSound sound = foo.GetComponent<BGSound>();
                 sound.bgStop();
@@ -836,9 +836,9 @@ public class PlayArea : MonoBehaviour {
     public void HomeClick()
     {
         ClickSound();
-        GameObject gerr = GameObject.Find("Add");
-        GoogleMobileAdsDemoScript AddScript1 = gerr.GetComponent<GoogleMobileAdsDemoScript>();
-        AddScript1.Show_I();
+        GameObject addObject = GameObject.Find("Add");
+        GoogleMobileAdsDemoScript addScript = addObject.GetComponent<GoogleMobileAdsDemoScript>();
+        addScript.Show_I();
         Application.LoadLevel("Splash");
         GameObject foo = GameObject.Find("forSound");
 
@@ -848,9 +848,9 @@ public class PlayArea : MonoBehaviour {
     public void SelectLevelClick()
     {
         ClickSound();
-        GameObject gerr = GameObject.Find("Add");
-        GoogleMobileAdsDemoScript AddScript1 = gerr.GetComponent<GoogleMobileAdsDemoScript>();
-        AddScript1.ShowBannerAds();
+        GameObject addObject = GameObject.Find("Add");
+        GoogleMobileAdsDemoScript addScript = addObject.GetComponent<GoogleMobileAdsDemoScript>();
+        addScript.ShowBannerAds();
         PlayerPrefs.SetInt("SelectLevel", 1);
         Application.LoadLevel("PlayArea");
         GameObject foo = GameObject.Find("forSound");
@@ -861,9 +861,9 @@ public class PlayArea : MonoBehaviour {
     {
         ClickSound();
 
-        GameObject gerr = GameObject.Find("Add");
-        GoogleMobileAdsDemoScript AddScript1 = gerr.GetComponent<GoogleMobileAdsDemoScript>();
-        AddScript1.ShowBannerAds();
+        GameObject addObject = GameObject.Find("Add");
+        GoogleMobileAdsDemoScript addScript = addObject.GetComponent<GoogleMobileAdsDemoScript>();
+        addScript.ShowBannerAds();
 
         Application.LoadLevel("ChooseBus");
         GameObject foo = GameObject.Find("forSound");

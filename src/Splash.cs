@@ -80,9 +80,9 @@ public class Splash : MonoBehaviour {
 	IEnumerator DisplayAdds()
 	{
 		yield return new WaitForSeconds (0.1f);
-		GameObject go1 = GameObject.Find ("Add");
-		GoogleMobileAdsDemoScript add = go1.GetComponent<GoogleMobileAdsDemoScript> ();
-		add.ShowBannerAds ();
+		GameObject addObject = GameObject.Find ("Add");
+		GoogleMobileAdsDemoScript addScript = addObject.GetComponent<GoogleMobileAdsDemoScript> ();
+		addScript.ShowBannerAds ();
 	}
 	/// <summary>
 	/// This flips sound1 between 0 (music on) and 1 (music off), copies the new value into
@@ -94,10 +94,10 @@ public class Splash : MonoBehaviour {
 		ClickSound ();
 		int val = PlayerPrefs.GetInt ("sound1");
 		if (val == 0) {
-			GameObject ap = GameObject.Find ("forSound");
-			BGSound cam = ap.GetComponent<BGSound> ();
-			cam.bgStop ();
-			cam.playAreaStop ();
+			GameObject soundObject = GameObject.Find ("forSound");
+			BGSound sound = soundObject.GetComponent<BGSound> ();
+			sound.bgStop ();
+			sound.playAreaStop ();
 			music_on.enabled = false;
 			music_off.enabled = true;
 			music_mid.enabled = false;
@@ -105,10 +105,10 @@ public class Splash : MonoBehaviour {
 			PlayerPrefs.SetInt ("allSound", 1);
 			PlayerPrefs.SetInt ("soundImage", 1);
 		} else {
-			GameObject ap = GameObject.Find ("forSound");
-			BGSound cam = ap.GetComponent<BGSound> ();
-			cam.bgPlay();
-			cam.playAreaStop();
+			GameObject soundObject = GameObject.Find ("forSound");
+			BGSound sound = soundObject.GetComponent<BGSound> ();
+			sound.bgPlay();
+			sound.playAreaStop();
 			music_on.enabled =true;
 			music_off.enabled =false;
 			music_mid.enabled = true;
@@ -126,18 +126,18 @@ public class Splash : MonoBehaviour {
 	{
 		int val = PlayerPrefs.GetInt("soundImage");
 		if (val != 1) {
-			GameObject ap = GameObject.Find ("forSound");
-			BGSound cam = ap.GetComponent<BGSound> ();
-			cam.bgPlay ();
-			cam.playAreaStop ();
+			GameObject soundObject = GameObject.Find ("forSound");
+			BGSound sound = soundObject.GetComponent<BGSound> ();
+			sound.bgPlay ();
+			sound.playAreaStop ();
 			music_on.enabled =true;
 			music_off.enabled =false;
 			music_mid.enabled = true;
 		} else {
-			GameObject ap = GameObject.Find ("forSound");
-			BGSound cam = ap.GetComponent<BGSound> ();
-			cam.bgStop ();
-			cam.playAreaStop ();
+			GameObject soundObject = GameObject.Find ("forSound");
+			BGSound sound = soundObject.GetComponent<BGSound> ();
+			sound.bgStop ();
+			sound.playAreaStop ();
 			music_on.enabled = false;
 			music_off.enabled = true;
 			music_mid.enabled = false;
@@ -153,9 +153,9 @@ public class Splash : MonoBehaviour {
 		ClickSound ();
 		int val = PlayerPrefs.GetInt ("sound2");
 		if (val == 0) {
-			GameObject ap = GameObject.Find ("forSound");
-			BGSound cam = ap.GetComponent<BGSound> ();
-			cam.HornStop ();
+			GameObject soundObject = GameObject.Find ("forSound");
+			BGSound sound = soundObject.GetComponent<BGSound> ();
+			sound.HornStop ();
 			sound_on.enabled = false;
 			sound_off.enabled = true;
 			sound_mid.enabled = false;
@@ -163,9 +163,9 @@ public class Splash : MonoBehaviour {
 			PlayerPrefs.SetInt ("allSound1", 1);
 			PlayerPrefs.SetInt ("soundImage1", 1);
 		} else {
-			GameObject ap = GameObject.Find ("forSound");
-			BGSound cam = ap.GetComponent<BGSound> ();
-			cam.HornStop ();
+			GameObject soundObject = GameObject.Find ("forSound");
+			BGSound sound = soundObject.GetComponent<BGSound> ();
+			sound.HornStop ();
 			sound_on.enabled =true;
 			sound_off.enabled =false;
 			sound_mid.enabled =true;
@@ -183,14 +183,14 @@ public class Splash : MonoBehaviour {
 	{
 		int val = PlayerPrefs.GetInt("soundImage1");
 		if (val != 1) {
-			GameObject ap = GameObject.Find ("forSound");
-			BGSound cam = ap.GetComponent<BGSound> ();
+			GameObject soundObject = GameObject.Find ("forSound");
+			BGSound sound = soundObject.GetComponent<BGSound> ();
 			sound_on.enabled =true;
 			sound_off.enabled =false;
 			sound_mid.enabled =true;
 		} else {
-			GameObject ap = GameObject.Find ("forSound");
-			BGSound cam = ap.GetComponent<BGSound> ();
+			GameObject soundObject = GameObject.Find ("forSound");
+			BGSound sound = soundObject.GetComponent<BGSound> ();
 			sound_on.enabled =false;
 			sound_off.enabled =true;
 			sound_mid.enabled =false;
@@ -205,9 +205,9 @@ public class Splash : MonoBehaviour {
 	{
 		int val = PlayerPrefs.GetInt("sound2");
 		if (val != 1) {
-			GameObject ap = GameObject.Find ("forSound");
-			BGSound cam = ap.GetComponent<BGSound> ();
-			cam.BTEffect ();
+			GameObject soundObject = GameObject.Find ("forSound");
+			BGSound sound = soundObject.GetComponent<BGSound> ();
+			sound.BTEffect ();
 		}
 	}
 	
@@ -239,16 +239,16 @@ public class Splash : MonoBehaviour {
 	public void MoreGame()
 	{
 		ClickSound ();
-		GameObject g = GameObject.Find("Add");
-		GoogleMobileAdsDemoScript script = g.GetComponent<GoogleMobileAdsDemoScript>();
-		script.MoreGamesLink ();
+		GameObject addObject = GameObject.Find("Add");
+		GoogleMobileAdsDemoScript addScript = addObject.GetComponent<GoogleMobileAdsDemoScript>();
+		addScript.MoreGamesLink ();
 	}
 	public void RateUS()
 	{
 		ClickSound ();
-		GameObject g = GameObject.Find("Add");
-		GoogleMobileAdsDemoScript script = g.GetComponent<GoogleMobileAdsDemoScript>();
-		script.RateUsLink ();
+		GameObject addObject = GameObject.Find("Add");
+		GoogleMobileAdsDemoScript addScript = addObject.GetComponent<GoogleMobileAdsDemoScript>();
+		addScript.RateUsLink ();
 	}
 	public void ControllerClick()
 	{
