@@ -210,33 +210,33 @@ public class CarDriver : MonoBehaviour
         int ran = Random.Range(1, 4);
         if(ran == 1)
         {
-            GameObject foo = GameObject.FindGameObjectWithTag("1");
+            GameObject firstSpot = GameObject.FindGameObjectWithTag("1");
             PlayerPrefs.SetInt("SadAnim", 1);
-            Instantiate(Resources.Load("Sad"), foo.transform.position, Quaternion.identity);
+            Instantiate(Resources.Load("Sad"), firstSpot.transform.position, Quaternion.identity);
             yield return new WaitForSeconds(0.5f);
-            GameObject foo1 = GameObject.FindGameObjectWithTag("5");
+            GameObject secondSpot = GameObject.FindGameObjectWithTag("5");
             PlayerPrefs.SetInt("SadAnim", 5);
-            Instantiate(Resources.Load("Sad"), foo1.transform.position, Quaternion.identity);
+            Instantiate(Resources.Load("Sad"), secondSpot.transform.position, Quaternion.identity);
         }
         else if(ran == 2)
         {
-            GameObject foo = GameObject.FindGameObjectWithTag("2");
+            GameObject firstSpot = GameObject.FindGameObjectWithTag("2");
             PlayerPrefs.SetInt("SadAnim", 2);
-            Instantiate(Resources.Load("Sad"), foo.transform.position, Quaternion.identity);
+            Instantiate(Resources.Load("Sad"), firstSpot.transform.position, Quaternion.identity);
             yield return new WaitForSeconds(0.5f);
-            GameObject foo1 = GameObject.FindGameObjectWithTag("4");
+            GameObject secondSpot = GameObject.FindGameObjectWithTag("4");
             PlayerPrefs.SetInt("SadAnim", 4);
-            Instantiate(Resources.Load("Sad"), foo1.transform.position, Quaternion.identity);
+            Instantiate(Resources.Load("Sad"), secondSpot.transform.position, Quaternion.identity);
         }
         else if(ran == 3 || ran == 4)
         {
-            GameObject foo = GameObject.FindGameObjectWithTag("3");
+            GameObject firstSpot = GameObject.FindGameObjectWithTag("3");
             PlayerPrefs.SetInt("SadAnim", 3);
-            Instantiate(Resources.Load("Sad"), foo.transform.position, Quaternion.identity);
+            Instantiate(Resources.Load("Sad"), firstSpot.transform.position, Quaternion.identity);
             yield return new WaitForSeconds(0.5f);
-            GameObject foo1 = GameObject.FindGameObjectWithTag("6");
+            GameObject secondSpot = GameObject.FindGameObjectWithTag("6");
             PlayerPrefs.SetInt("SadAnim", 6);
-            Instantiate(Resources.Load("Sad"), foo1.transform.position, Quaternion.identity);
+            Instantiate(Resources.Load("Sad"), secondSpot.transform.position, Quaternion.identity);
         }
         yield break;
     }

@@ -12,7 +12,7 @@ public class GameOver : MonoBehaviour
     private int starscore;
     private int scoreH;
     private int pp;
-    bool[] gb = new bool[5];
+    bool[] done = new bool[5];
 
     public void StartMethod()
     {
@@ -21,12 +21,12 @@ public class GameOver : MonoBehaviour
         PlayArea pa = FindMe.GetComponent<PlayArea>();
         starscore = pa.TimeS + 75;
         levelcompleted.enabled = false;
-        gb[0] = false;
-        gb[1] = false;
+        done[0] = false;
+        done[1] = false;
     }
     void Update()
     {
-        if (gb[0] && gb[1])
+        if (done[0] && done[1])
         {
             GetComponent<CarCamera>().enabled = false;
             Time.timeScale = 0;
@@ -105,7 +105,7 @@ public class GameOver : MonoBehaviour
             yield return new WaitForSeconds(0.7f);
         }
         yield return new WaitForSeconds(2.0f);
-        gb[0] = true;
+        done[0] = true;
         StopCoroutine("StarImages");
     }
     IEnumerator ScoreTimer()
@@ -117,7 +117,7 @@ public class GameOver : MonoBehaviour
             i += 212;
         }
         Reward.text = scoreH.ToString();
-        gb[1] = true;
+        done[1] = true;
         StopCoroutine("ScoreTimer");
     }
 }

@@ -23,7 +23,7 @@ public class PlayArea : MonoBehaviour {
     public Texture[] DoorT;
     public Animation Panel;
     public Button Left, Right;
-    int PLR;
+    int PanelPage;
     public RawImage[] StarImg,LockImg;
     public Texture[] StarSetImg;
     public Text[] Reward;
@@ -102,15 +102,15 @@ public class PlayArea : MonoBehaviour {
         int imageNo = PlayerPrefs.GetInt("soundImage");
         if (imageNo != 1)
         {
-            GameObject foo = GameObject.Find("forSound");
-            BGSound sound = foo.GetComponent<BGSound>();
+            GameObject soundObject = GameObject.Find("forSound");
+            BGSound sound = soundObject.GetComponent<BGSound>();
             sound.bgStop();
             sound.playAreaPlay();
         }
         else
         {
-            GameObject foo = GameObject.Find("forSound");
-            BGSound sound = foo.GetComponent<BGSound>();
+            GameObject soundObject = GameObject.Find("forSound");
+            BGSound sound = soundObject.GetComponent<BGSound>();
             sound.bgStop();
             sound.playAreaStop();
         }
@@ -121,14 +121,14 @@ public class PlayArea : MonoBehaviour {
 
         if (imageNo != 1)
         {
-            GameObject foo = GameObject.Find("forSound");
-            BGSound sound = foo.GetComponent<BGSound>();
+            GameObject soundObject = GameObject.Find("forSound");
+            BGSound sound = soundObject.GetComponent<BGSound>();
             sound.HornStop();
         }
         else
         {
-            GameObject foo = GameObject.Find("forSound");
-            BGSound sound = foo.GetComponent<BGSound>();
+            GameObject soundObject = GameObject.Find("forSound");
+            BGSound sound = soundObject.GetComponent<BGSound>();
             sound.HornStop();
         }
     }
@@ -173,24 +173,24 @@ public class PlayArea : MonoBehaviour {
     }
     void setLockTexture()
     {
-        int lock2 = PlayerPrefs.GetInt("unlockLevel");
-        for (int i = 0; i < lock2; i++)
+        int unlocked = PlayerPrefs.GetInt("unlockLevel");
+        for (int i = 0; i < unlocked; i++)
         {
             LockImg[i].enabled = false;
         }
     }
     void setScore()
     {
-        int lock2 = PlayerPrefs.GetInt("unlockLevel");
-        for (int i = 0; i < lock2; i++)
+        int unlocked = PlayerPrefs.GetInt("unlockLevel");
+        for (int i = 0; i < unlocked; i++)
         {
             Reward[i].text = (PlayerPrefs.GetInt("Reward" + (i + 1))).ToString();
         }
     }
     void setStars()
     {
-        int lock2 = PlayerPrefs.GetInt("unlockLevel");
-        for (int i = 0; i < lock2; i++)
+        int unlocked = PlayerPrefs.GetInt("unlockLevel");
+        for (int i = 0; i < unlocked; i++)
         {
             int score = PlayerPrefs.GetInt("StarScore" + (i + 1));
             StarImg[i].texture = StarSetImg[score];
@@ -202,24 +202,24 @@ public class PlayArea : MonoBehaviour {
         int imageNo = PlayerPrefs.GetInt("sound2");
         if (imageNo != 1)
         {
-            GameObject foo = GameObject.Find("forSound");
-            BGSound sound = foo.GetComponent<BGSound>();
+            GameObject soundObject = GameObject.Find("forSound");
+            BGSound sound = soundObject.GetComponent<BGSound>();
             sound.BTEffect();
         }
     }
     public void levelUpValueSet()
     {
-        int lock1 = PlayerPrefs.GetInt("ParkingPlace");
-        if (lock1 == 30)
+        int level = PlayerPrefs.GetInt("ParkingPlace");
+        if (level == 30)
         {
             return;
         }
-        PlayerPrefs.SetInt("ParkingPlace", lock1 + 1);
+        PlayerPrefs.SetInt("ParkingPlace", level + 1);
 
-        int lock2 = PlayerPrefs.GetInt("unlockLevel");
-        if (lock1 + 1 > lock2)
+        int unlocked = PlayerPrefs.GetInt("unlockLevel");
+        if (level + 1 > unlocked)
         {
-            PlayerPrefs.SetInt("unlockLevel", lock2 + 1);
+            PlayerPrefs.SetInt("unlockLevel", unlocked + 1);
         }
     }
 
@@ -235,9 +235,9 @@ public class PlayArea : MonoBehaviour {
         StartCoroutine("GoTimer");
         if (PlayerPrefs.GetInt("I5") == 0)
         {
-            foreach (GameObject foo in Instructions)
+            foreach (GameObject instruction in Instructions)
             {
-                foo.SetActive(false);
+                instruction.SetActive(false);
             }
             InstructionAlert.enabled = true;
             Instructions[5].SetActive(true);
@@ -264,32 +264,32 @@ public class PlayArea : MonoBehaviour {
         LevelWalls = LevelCheckPoints.GetComponentsInChildren<Transform>();
         LevelPoints = new List<Transform>();
         int index = 1;
-        foreach (Transform foo in LevelWalls)
+        foreach (Transform point in LevelWalls)
         {
-            if (foo.name == "Level" + index)
+            if (point.name == "Level" + index)
             {
-                LevelPoints.Add(foo);
+                LevelPoints.Add(point);
                 index++;
             }
         }
-        foreach (Transform foo in LevelPoints)
+        foreach (Transform point in LevelPoints)
         {
-            foo.gameObject.SetActive(false);
+            point.gameObject.SetActive(false);
         }
         
         LevelPoints[PlayerPrefs.GetInt("ParkingPlace")-1].gameObject.SetActive(true);
         LevelCp = LevelPoints[PlayerPrefs.GetInt("ParkingPlace") - 1].GetComponentsInChildren<Transform>();
         LevelPoints = new List<Transform>();
-        foreach (Transform foo in LevelCp)
+        foreach (Transform point in LevelCp)
         {
-            if (foo.name == "TakePassenger" || foo.name == "DropPassenger" || foo.name == "CheckPoint")
+            if (point.name == "TakePassenger" || point.name == "DropPassenger" || point.name == "CheckPoint")
             {
-                LevelPoints.Add(foo);
+                LevelPoints.Add(point);
             }
         }
-        foreach (Transform foo in LevelPoints)
+        foreach (Transform point in LevelPoints)
         {
-            foo.gameObject.SetActive(false);
+            point.gameObject.SetActive(false);
         }
         GenerateCharacters();
     }
@@ -378,8 +378,8 @@ public class PlayArea : MonoBehaviour {
                 GameObject addObject = GameObject.Find("Add");
                 GoogleMobileAdsDemoScript addScript = addObject.GetComponent<GoogleMobileAdsDemoScript>();
                 addScript.Show_I();
-                GameObject foo = GameObject.Find("forSound");
-                BGSound sound = foo.GetComponent<BGSound>();
+                GameObject soundObject = GameObject.Find("forSound");
+                BGSound sound = soundObject.GetComponent<BGSound>();
                 sound.bgStop();
                 sound.playAreaStop();
                 sound.HornStop();
@@ -423,15 +423,15 @@ public class PlayArea : MonoBehaviour {
     public void HornDown()
     {
         HornImg.texture = HornT[1];
-        GameObject foo = GameObject.Find("forSound");
-        BGSound sound = foo.GetComponent<BGSound>();
+        GameObject soundObject = GameObject.Find("forSound");
+        BGSound sound = soundObject.GetComponent<BGSound>();
         sound.HornPlay();
     }
     public void HornUp()
     {
         HornImg.texture = HornT[0];
-        GameObject foo = GameObject.Find("forSound");
-        BGSound sound = foo.GetComponent<BGSound>();
+        GameObject soundObject = GameObject.Find("forSound");
+        BGSound sound = soundObject.GetComponent<BGSound>();
         sound.HornStop();
     }
     public void LeftLightClick()
@@ -483,9 +483,9 @@ public class PlayArea : MonoBehaviour {
 
             if (PlayerPrefs.GetInt("I1") == 0)
             {
-                foreach (GameObject foo in Instructions)
+                foreach (GameObject instruction in Instructions)
                 {
-                    foo.SetActive(false);
+                    instruction.SetActive(false);
                 }
                 InstructionAlert.enabled = true;
                 Instructions[1].SetActive(true);
@@ -499,9 +499,9 @@ public class PlayArea : MonoBehaviour {
             if (Take == true)
             {
                 GameObject[] passenger = GameObject.FindGameObjectsWithTag("Pass_Char");
-                foreach (GameObject foo in passenger)
+                foreach (GameObject character in passenger)
                 {
-                    foo.GetComponent<Char_Walk>().StopWalk();
+                    character.GetComponent<Char_Walk>().StopWalk();
                 }
                 StopCoroutine("TakePassenger");
                 GameObject pass = GameObject.FindGameObjectWithTag("Pass_Char");
@@ -524,9 +524,9 @@ public class PlayArea : MonoBehaviour {
 
             if (PlayerPrefs.GetInt("I2") == 0)
             {
-                foreach (GameObject foo in Instructions)
+                foreach (GameObject instruction in Instructions)
                 {
-                    foo.SetActive(false);
+                    instruction.SetActive(false);
                 }
                 InstructionAlert.enabled = true;
                 Instructions[2].SetActive(true);
@@ -538,21 +538,21 @@ public class PlayArea : MonoBehaviour {
     IEnumerator TakePassenger(GameObject[] Passenger)
     {
         int i = 0;
-        foreach (GameObject foo in Passenger)
+        foreach (GameObject character in Passenger)
         {
-            foo.GetComponent<Char_Walk>().Come();
+            character.GetComponent<Char_Walk>().Come();
             i++;
             yield return new WaitForSeconds(1.2f);
         }
         StopCoroutine("TakePassenger");
     }
-    IEnumerator DropPassenger(GameObject foo)
+    IEnumerator DropPassenger(GameObject look)
     {
         int select = UnityEngine.Random.Range(1, 6);
         if (select == 1)
         {
             GameObject Passenger1 = (GameObject)Instantiate(Resources.Load("Male_1"),
-                                                    foo.transform.position,
+                                                    look.transform.position,
                                                     Quaternion.Euler(0,270,0)) as GameObject;
             
             Passenger1.GetComponent<Char_Walk>().Go();
@@ -570,7 +570,7 @@ public class PlayArea : MonoBehaviour {
         else if (select == 2)
         {
             GameObject Passenger1 = (GameObject)Instantiate(Resources.Load("Male_1"),
-                                                    foo.transform.position,
+                                                    look.transform.position,
                                                     Quaternion.Euler(0, 270, 0)) as GameObject;
             Passenger1.GetComponent<Char_Walk>().Go();
 
@@ -587,7 +587,7 @@ public class PlayArea : MonoBehaviour {
 
             yield return new WaitForSeconds(1);
             GameObject Passenger2 = (GameObject)Instantiate(Resources.Load("Male_2"),
-                                                    foo.transform.position,
+                                                    look.transform.position,
                                                     Quaternion.Euler(0, 270, 0)) as GameObject;
             Passenger2.GetComponent<Char_Walk>().Go();
 
@@ -605,7 +605,7 @@ public class PlayArea : MonoBehaviour {
         else if (select == 3)
         {
             GameObject Passenger1 = (GameObject)Instantiate(Resources.Load("Male_1"),
-                                                    foo.transform.position,
+                                                    look.transform.position,
                                                     Quaternion.Euler(0, 270, 0)) as GameObject;
             Passenger1.GetComponent<Char_Walk>().Go();
 
@@ -622,7 +622,7 @@ public class PlayArea : MonoBehaviour {
 
             yield return new WaitForSeconds(1);
             GameObject Passenger2 = (GameObject)Instantiate(Resources.Load("Male_2"),
-                                                    foo.transform.position,
+                                                    look.transform.position,
                                                     Quaternion.Euler(0, 270, 0)) as GameObject;
             Passenger2.GetComponent<Char_Walk>().Go();
 
@@ -639,7 +639,7 @@ public class PlayArea : MonoBehaviour {
 
             yield return new WaitForSeconds(1);
             GameObject Passenger3 = (GameObject)Instantiate(Resources.Load("Female_2"),
-                                        foo.transform.position,
+                                        look.transform.position,
                                         Quaternion.Euler(0, 270, 0)) as GameObject;
             Passenger3.GetComponent<Char_Walk>().Go();
 
@@ -657,7 +657,7 @@ public class PlayArea : MonoBehaviour {
         else if (select == 4)
         {
             GameObject Passenger1 = (GameObject)Instantiate(Resources.Load("Male_1"),
-                                                    foo.transform.position,
+                                                    look.transform.position,
                                                     Quaternion.Euler(0, 270, 0)) as GameObject;
             Passenger1.GetComponent<Char_Walk>().Go();
 
@@ -674,7 +674,7 @@ public class PlayArea : MonoBehaviour {
 
             yield return new WaitForSeconds(1);
             GameObject Passenger2 = (GameObject)Instantiate(Resources.Load("Male_2"),
-                                                    foo.transform.position,
+                                                    look.transform.position,
                                                     Quaternion.Euler(0, 270, 0)) as GameObject;
             Passenger2.GetComponent<Char_Walk>().Go();
 
@@ -691,7 +691,7 @@ public class PlayArea : MonoBehaviour {
 
             yield return new WaitForSeconds(1);
             GameObject Passenger3 = (GameObject)Instantiate(Resources.Load("Female_2"),
-                                        foo.transform.position,
+                                        look.transform.position,
                                         Quaternion.Euler(0, 270, 0)) as GameObject;
             Passenger3.GetComponent<Char_Walk>().Go();
 
@@ -708,7 +708,7 @@ public class PlayArea : MonoBehaviour {
 
             yield return new WaitForSeconds(1);
             GameObject Passenger4 = (GameObject)Instantiate(Resources.Load("Female_1"),
-                                        foo.transform.position,
+                                        look.transform.position,
                                         Quaternion.Euler(0, 270, 0)) as GameObject;
             Passenger4.GetComponent<Char_Walk>().Go();
 
@@ -726,7 +726,7 @@ public class PlayArea : MonoBehaviour {
         else if (select == 5)
         {
             GameObject Passenger1 = (GameObject)Instantiate(Resources.Load("Male_1"),
-                                                    foo.transform.position,
+                                                    look.transform.position,
                                                     Quaternion.Euler(0, 270, 0)) as GameObject;
             Passenger1.GetComponent<Char_Walk>().Go();
 
@@ -743,7 +743,7 @@ public class PlayArea : MonoBehaviour {
 
             yield return new WaitForSeconds(1);
             GameObject Passenger2 = (GameObject)Instantiate(Resources.Load("Male_2"),
-                                                    foo.transform.position,
+                                                    look.transform.position,
                                                     Quaternion.Euler(0, 270, 0)) as GameObject;
             Passenger2.GetComponent<Char_Walk>().Go();
 
@@ -760,7 +760,7 @@ public class PlayArea : MonoBehaviour {
 
             yield return new WaitForSeconds(1);
             GameObject Passenger3 = (GameObject)Instantiate(Resources.Load("Female_2"),
-                                        foo.transform.position,
+                                        look.transform.position,
                                         Quaternion.Euler(0, 270, 0)) as GameObject;
             Passenger3.GetComponent<Char_Walk>().Go();
 
@@ -777,7 +777,7 @@ public class PlayArea : MonoBehaviour {
 
             yield return new WaitForSeconds(1);
             GameObject Passenger4 = (GameObject)Instantiate(Resources.Load("Female_1"),
-                                        foo.transform.position,
+                                        look.transform.position,
                                         Quaternion.Euler(0, 270, 0)) as GameObject;
             Passenger4.GetComponent<Char_Walk>().Go();
 
@@ -794,7 +794,7 @@ public class PlayArea : MonoBehaviour {
 
             yield return new WaitForSeconds(1);
             GameObject Passenger5 = (GameObject)Instantiate(Resources.Load("Male_3"),
-                                        foo.transform.position,
+                                        look.transform.position,
                                         Quaternion.Euler(0, 270, 0)) as GameObject;
             Passenger5.GetComponent<Char_Walk>().Go();
 
@@ -820,8 +820,8 @@ public class PlayArea : MonoBehaviour {
     public void PauseClick()
     {
         ClickSound();
-        GameObject foo = GameObject.Find("forSound");
-        BGSound sound = foo.GetComponent<BGSound>();
+        GameObject soundObject = GameObject.Find("forSound");
+        BGSound sound = soundObject.GetComponent<BGSound>();
         sound.HornStop();
 
         Pause.enabled = true;
@@ -840,10 +840,10 @@ public class PlayArea : MonoBehaviour {
         GoogleMobileAdsDemoScript addScript = addObject.GetComponent<GoogleMobileAdsDemoScript>();
         addScript.Show_I();
         Application.LoadLevel("Splash");
-        GameObject foo = GameObject.Find("forSound");
+        GameObject soundObject = GameObject.Find("forSound");
 
         Destroy(gameObject.GetComponent<AudioListener>());
-        foo.AddComponent<AudioListener>();
+        soundObject.AddComponent<AudioListener>();
     }
     public void SelectLevelClick()
     {
@@ -853,9 +853,9 @@ public class PlayArea : MonoBehaviour {
         addScript.ShowBannerAds();
         PlayerPrefs.SetInt("SelectLevel", 1);
         Application.LoadLevel("PlayArea");
-        GameObject foo = GameObject.Find("forSound");
+        GameObject soundObject = GameObject.Find("forSound");
         Destroy(gameObject.GetComponent<AudioListener>());
-        foo.AddComponent<AudioListener>();
+        soundObject.AddComponent<AudioListener>();
     }
     public void SelectLevelBackClick()
     {
@@ -866,19 +866,19 @@ public class PlayArea : MonoBehaviour {
         addScript.ShowBannerAds();
 
         Application.LoadLevel("ChooseBus");
-        GameObject foo = GameObject.Find("forSound");
+        GameObject soundObject = GameObject.Find("forSound");
 
         Destroy(gameObject.GetComponent<AudioListener>());
-        foo.AddComponent<AudioListener>();
+        soundObject.AddComponent<AudioListener>();
     }
 
     public void RestartClick()
     {
         ClickSound();
         Application.LoadLevel("PlayArea");
-        GameObject foo = GameObject.Find("forSound");
+        GameObject soundObject = GameObject.Find("forSound");
         Destroy(gameObject.GetComponent<AudioListener>());
-        foo.AddComponent<AudioListener>();
+        soundObject.AddComponent<AudioListener>();
     }
     public void RetryClick()
     {
@@ -894,9 +894,9 @@ public class PlayArea : MonoBehaviour {
         {
             Application.LoadLevel("PlayArea");
         }
-        GameObject foo = GameObject.Find("forSound");
+        GameObject soundObject = GameObject.Find("forSound");
         Destroy(gameObject.GetComponent<AudioListener>());
-        foo.AddComponent<AudioListener>();
+        soundObject.AddComponent<AudioListener>();
     }
     public void Level1()
     {
@@ -1198,32 +1198,32 @@ public class PlayArea : MonoBehaviour {
     public void Next()
     {
         ClickSound();
-        if (PLR == 0)
+        if (PanelPage == 0)
         {
             Panel.Play("Panel_Left");
-            PLR = 1;
+            PanelPage = 1;
             Left.interactable = true;
         }
         else
         {
             Panel.Play("Panel_Left1");
-            PLR = 0;
+            PanelPage = 0;
             Right.interactable = false;
         }
     }
     public void Previous()
     {
         ClickSound();
-        if (PLR == 1)
+        if (PanelPage == 1)
         {
             Panel.Play("Panel_Right1");
-            PLR = 0;
+            PanelPage = 0;
             Left.interactable = false;
         }
         else
         {
             Panel.Play("Panel_Right");
-            PLR = 1;
+            PanelPage = 1;
             Right.interactable = true;
         }
     }
