@@ -44,7 +44,7 @@ public class ChooseBus : MonoBehaviour
             car[0].SetActive(false);
             car[1].SetActive(true);
             car[2].SetActive(false);
-            PlayerPrefs.SetInt("UserBus", 1); ;
+            PlayerPrefs.SetInt("UserBus", 1);
             if (PlayerPrefs.GetInt("UnlockBus_2") == 1)
             {
                 LockAlert.enabled = false;
@@ -60,7 +60,7 @@ public class ChooseBus : MonoBehaviour
             car[1].SetActive(false);
             car[0].SetActive(false);
             car[2].SetActive(true);
-            PlayerPrefs.SetInt("UserBus", 2);;
+            PlayerPrefs.SetInt("UserBus", 2);
             if (PlayerPrefs.GetInt("UnlockBus_3") == 1)
             {
                 LockAlert.enabled = false;
@@ -76,7 +76,7 @@ public class ChooseBus : MonoBehaviour
             car[1].SetActive(false);
             car[0].SetActive(true);
             car[2].SetActive(false);
-            PlayerPrefs.SetInt("UserBus", 0); ;
+            PlayerPrefs.SetInt("UserBus", 0);
             LockAlert.enabled = false;
         }
     }

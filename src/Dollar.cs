@@ -9,9 +9,7 @@ public class Dollar : MonoBehaviour
         CarCamera car = FindMe.GetComponent<CarCamera>();
         transform.parent = car.UserBus[PlayerPrefs.GetInt("UserBus")].transform;
         transform.localRotation = Quaternion.Euler(90, 180, 0);
-        int ran = PlayerPrefs.GetInt("DollarAnim");
-        string ranstring = string.Empty + ran;
-        GetComponent<Animation>().Play("Dollar" + ranstring);
+        GetComponent<Animation>().Play("Dollar" + PlayerPrefs.GetInt("DollarAnim"));
         StartCoroutine("After");
     }
     IEnumerator After()

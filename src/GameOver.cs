@@ -38,10 +38,8 @@ public class GameOver : MonoBehaviour
             PlayArea pa = FindMe.GetComponent<PlayArea>();
             pa.levelUpValueSet();
             scoresecond = pa.TimeS;
-            int s = pp;
-            string st = string.Empty + s;
-            int dollars = PlayerPrefs.GetInt("DollarReward");
-            scoreH = dollars;
+            string st = string.Empty + pp;
+            scoreH = PlayerPrefs.GetInt("DollarReward");
         if (scoreH > PlayerPrefs.GetInt("Reward" + st))
             {
                 PlayerPrefs.SetInt("Reward" + st, scoreH);

@@ -10,9 +10,7 @@ public class Happy : MonoBehaviour
         CarCamera car = FindMe.GetComponent<CarCamera>();
         transform.parent = car.UserBus[PlayerPrefs.GetInt("UserBus")].transform;
         transform.localRotation = Quaternion.Euler(90, 180, 0);
-        int ran = PlayerPrefs.GetInt("HappyAnim");
-        string ranstring = string.Empty + ran;
-        GetComponent<Animation>().Play("Dollar" + ranstring);
+        GetComponent<Animation>().Play("Dollar" + PlayerPrefs.GetInt("HappyAnim"));
         StartCoroutine("After");
     }
     IEnumerator After()

@@ -537,11 +537,9 @@ public class PlayArea : MonoBehaviour {
     }
     IEnumerator TakePassenger(GameObject[] Passenger)
     {
-        int i = 0;
         foreach (GameObject character in Passenger)
         {
             character.GetComponent<Char_Walk>().Come();
-            i++;
             yield return new WaitForSeconds(1.2f);
         }
         StopCoroutine("TakePassenger");
@@ -553,7 +551,7 @@ public class PlayArea : MonoBehaviour {
         {
             GameObject Passenger1 = (GameObject)Instantiate(Resources.Load("Male_1"),
                                                     look.transform.position,
-                                                    Quaternion.Euler(0,270,0)) as GameObject;
+                                                    Quaternion.Euler(0,270,0));
             
             Passenger1.GetComponent<Char_Walk>().Go();
 
@@ -571,7 +569,7 @@ public class PlayArea : MonoBehaviour {
         {
             GameObject Passenger1 = (GameObject)Instantiate(Resources.Load("Male_1"),
                                                     look.transform.position,
-                                                    Quaternion.Euler(0, 270, 0)) as GameObject;
+                                                    Quaternion.Euler(0, 270, 0));
             Passenger1.GetComponent<Char_Walk>().Go();
 
             GameObject go = GameObject.FindGameObjectWithTag("DollarUI");
@@ -588,7 +586,7 @@ public class PlayArea : MonoBehaviour {
             yield return new WaitForSeconds(1);
             GameObject Passenger2 = (GameObject)Instantiate(Resources.Load("Male_2"),
                                                     look.transform.position,
-                                                    Quaternion.Euler(0, 270, 0)) as GameObject;
+                                                    Quaternion.Euler(0, 270, 0));
             Passenger2.GetComponent<Char_Walk>().Go();
 
             GameObject go1 = GameObject.FindGameObjectWithTag("DollarUI");
@@ -606,7 +604,7 @@ public class PlayArea : MonoBehaviour {
         {
             GameObject Passenger1 = (GameObject)Instantiate(Resources.Load("Male_1"),
                                                     look.transform.position,
-                                                    Quaternion.Euler(0, 270, 0)) as GameObject;
+                                                    Quaternion.Euler(0, 270, 0));
             Passenger1.GetComponent<Char_Walk>().Go();
 
             GameObject go = GameObject.FindGameObjectWithTag("DollarUI");
@@ -623,7 +621,7 @@ public class PlayArea : MonoBehaviour {
             yield return new WaitForSeconds(1);
             GameObject Passenger2 = (GameObject)Instantiate(Resources.Load("Male_2"),
                                                     look.transform.position,
-                                                    Quaternion.Euler(0, 270, 0)) as GameObject;
+                                                    Quaternion.Euler(0, 270, 0));
             Passenger2.GetComponent<Char_Walk>().Go();
 
             GameObject go1 = GameObject.FindGameObjectWithTag("DollarUI");
@@ -640,7 +638,7 @@ public class PlayArea : MonoBehaviour {
             yield return new WaitForSeconds(1);
             GameObject Passenger3 = (GameObject)Instantiate(Resources.Load("Female_2"),
                                         look.transform.position,
-                                        Quaternion.Euler(0, 270, 0)) as GameObject;
+                                        Quaternion.Euler(0, 270, 0));
             Passenger3.GetComponent<Char_Walk>().Go();
 
             GameObject go5 = GameObject.FindGameObjectWithTag("DollarUI");
@@ -658,7 +656,7 @@ public class PlayArea : MonoBehaviour {
         {
             GameObject Passenger1 = (GameObject)Instantiate(Resources.Load("Male_1"),
                                                     look.transform.position,
-                                                    Quaternion.Euler(0, 270, 0)) as GameObject;
+                                                    Quaternion.Euler(0, 270, 0));
             Passenger1.GetComponent<Char_Walk>().Go();
 
             GameObject go = GameObject.FindGameObjectWithTag("DollarUI");
@@ -675,7 +673,7 @@ public class PlayArea : MonoBehaviour {
             yield return new WaitForSeconds(1);
             GameObject Passenger2 = (GameObject)Instantiate(Resources.Load("Male_2"),
                                                     look.transform.position,
-                                                    Quaternion.Euler(0, 270, 0)) as GameObject;
+                                                    Quaternion.Euler(0, 270, 0));
             Passenger2.GetComponent<Char_Walk>().Go();
 
             GameObject go1 = GameObject.FindGameObjectWithTag("DollarUI");
@@ -692,7 +690,7 @@ public class PlayArea : MonoBehaviour {
             yield return new WaitForSeconds(1);
             GameObject Passenger3 = (GameObject)Instantiate(Resources.Load("Female_2"),
                                         look.transform.position,
-                                        Quaternion.Euler(0, 270, 0)) as GameObject;
+                                        Quaternion.Euler(0, 270, 0));
             Passenger3.GetComponent<Char_Walk>().Go();
 
             GameObject go5 = GameObject.FindGameObjectWithTag("DollarUI");
@@ -709,7 +707,7 @@ public class PlayArea : MonoBehaviour {
             yield return new WaitForSeconds(1);
             GameObject Passenger4 = (GameObject)Instantiate(Resources.Load("Female_1"),
                                         look.transform.position,
-                                        Quaternion.Euler(0, 270, 0)) as GameObject;
+                                        Quaternion.Euler(0, 270, 0));
             Passenger4.GetComponent<Char_Walk>().Go();
 
             GameObject go6 = GameObject.FindGameObjectWithTag("DollarUI");
@@ -727,7 +725,7 @@ public class PlayArea : MonoBehaviour {
         {
             GameObject Passenger1 = (GameObject)Instantiate(Resources.Load("Male_1"),
                                                     look.transform.position,
-                                                    Quaternion.Euler(0, 270, 0)) as GameObject;
+                                                    Quaternion.Euler(0, 270, 0));
             Passenger1.GetComponent<Char_Walk>().Go();
 
             GameObject go = GameObject.FindGameObjectWithTag("DollarUI");
@@ -744,7 +742,7 @@ public class PlayArea : MonoBehaviour {
             yield return new WaitForSeconds(1);
             GameObject Passenger2 = (GameObject)Instantiate(Resources.Load("Male_2"),
                                                     look.transform.position,
-                                                    Quaternion.Euler(0, 270, 0)) as GameObject;
+                                                    Quaternion.Euler(0, 270, 0));
             Passenger2.GetComponent<Char_Walk>().Go();
 
             GameObject go1 = GameObject.FindGameObjectWithTag("DollarUI");
@@ -761,7 +759,7 @@ public class PlayArea : MonoBehaviour {
             yield return new WaitForSeconds(1);
             GameObject Passenger3 = (GameObject)Instantiate(Resources.Load("Female_2"),
                                         look.transform.position,
-                                        Quaternion.Euler(0, 270, 0)) as GameObject;
+                                        Quaternion.Euler(0, 270, 0));
             Passenger3.GetComponent<Char_Walk>().Go();
 
             GameObject go5 = GameObject.FindGameObjectWithTag("DollarUI");
@@ -778,7 +776,7 @@ public class PlayArea : MonoBehaviour {
             yield return new WaitForSeconds(1);
             GameObject Passenger4 = (GameObject)Instantiate(Resources.Load("Female_1"),
                                         look.transform.position,
-                                        Quaternion.Euler(0, 270, 0)) as GameObject;
+                                        Quaternion.Euler(0, 270, 0));
             Passenger4.GetComponent<Char_Walk>().Go();
 
             GameObject go6 = GameObject.FindGameObjectWithTag("DollarUI");
@@ -795,7 +793,7 @@ public class PlayArea : MonoBehaviour {
             yield return new WaitForSeconds(1);
             GameObject Passenger5 = (GameObject)Instantiate(Resources.Load("Male_3"),
                                         look.transform.position,
-                                        Quaternion.Euler(0, 270, 0)) as GameObject;
+                                        Quaternion.Euler(0, 270, 0));
             Passenger5.GetComponent<Char_Walk>().Go();
 
             GameObject go8 = GameObject.FindGameObjectWithTag("DollarUI");

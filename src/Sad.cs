@@ -13,10 +13,8 @@ public class Sad : MonoBehaviour {
 		CarCamera script = camera.GetComponent<CarCamera>();
 		transform.parent = script.UserBus[PlayerPrefs.GetInt("UserBus")].transform;
 		transform.localRotation = Quaternion.Euler(new Vector3(90,180, 0));
-		int val = PlayerPrefs.GetInt("SadAnim");
 		// SadAnim 2 gives the clip "Dollar2", and an unset key gives "Dollar0".
-		string text = string.Empty + val;
-		GetComponent<Animation>().Play ("Dollar" + text);
+		GetComponent<Animation>().Play ("Dollar" + PlayerPrefs.GetInt("SadAnim"));
 		StartCoroutine ("After");
 	}
 	

@@ -183,14 +183,10 @@ public class Splash : MonoBehaviour {
 	{
 		int val = PlayerPrefs.GetInt("soundImage1");
 		if (val != 1) {
-			GameObject soundObject = GameObject.Find ("forSound");
-			BGSound sound = soundObject.GetComponent<BGSound> ();
 			sound_on.enabled =true;
 			sound_off.enabled =false;
 			sound_mid.enabled =true;
 		} else {
-			GameObject soundObject = GameObject.Find ("forSound");
-			BGSound sound = soundObject.GetComponent<BGSound> ();
 			sound_on.enabled =false;
 			sound_off.enabled =true;
 			sound_mid.enabled =false;
